@@ -1,0 +1,56 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexBase
+{
+    /// <summary>
+    /// just a base class for closure code to run.
+    /// </summary>
+    public partial class Job : System.IDisposable
+    {
+        private unsafe nativeJob* native;
+
+        /// <summary>
+        /// ptr must be a GCHandle turned into an IntPtr whose target is a Job. Exceptions from
+        /// Execute go to ManagedCrash.report rather than escaping into the native caller.
+        /// </summary>
+        public static unsafe void InvokeFromPointer(void* ptr)
+        {
+            var handle = System.Runtime.InteropServices.GCHandle.FromIntPtr((System.IntPtr)ptr);
+            Job job = (Job) handle.Target;
+            try
+            {
+                job.Execute();
+            }
+            catch (System.Exception e)
+            {
+                ManagedCrash.report(e);
+            }
+        }
+
+        public virtual void Execute()
+        {
+        }
+
+        public unsafe Job()
+        {
+            this.native = (nativeJob*) 0L;
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (!A_0)
+            {
+                this.ftf();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize((object) this);
+        }
+    }
+}

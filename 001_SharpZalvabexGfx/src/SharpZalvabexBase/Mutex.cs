@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexBase
+{
+    public partial class Mutex : IDisposable
+    {
+        public unsafe zalvabexBase.Mutex* obj;
+
+        public unsafe Mutex()
+        {
+            obj = Module1.flh();
+            // Keeps this object reachable until the native pointer has been stored.
+            GC.KeepAlive(this);
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // ghp runs on both paths, so cleanup does not depend on disposing.
+            if (disposing)
+            {
+                ghp();
+                return;
+            }
+            ghp();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

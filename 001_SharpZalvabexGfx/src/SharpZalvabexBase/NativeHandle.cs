@@ -1,0 +1,48 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexBase
+{
+    public class NativeHandle
+    {
+        /// <summary>
+        /// True only when m_ptr is non-null and the 64-bit value at its start is non-zero.
+        /// </summary>
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool op_Implicit()
+        {
+            int a;
+            std.ValueSlot* ptr = m_ptr;
+            if (ptr != null && *(long*)ptr != 0L)
+            {
+                a = 1;
+            }
+            else
+            {
+                a = 0;
+            }
+            System.GC.KeepAlive(this);
+            return (byte)a != 0;
+        }
+
+        /// <summary>
+        /// No null check here; the callers in GameView test op_Implicit first.
+        /// </summary>
+        [SpecialName]
+        public unsafe zalvabexGfx.GameView* op_MemberSelection()
+        {
+            zalvabexGfx.GameView* a = *(zalvabexGfx.GameView**)m_ptr;
+            System.GC.KeepAlive(this);
+            return a;
+        }
+
+        [SpecialName]
+        public unsafe std.ValueSlot* op_PointerDereference()
+        {
+            return m_ptr;
+        }
+
+        public unsafe std.ValueSlot* m_ptr;
+    }
+}

@@ -1,0 +1,56 @@
+using SharpZalvabexGfx;
+using System;
+
+namespace SharpZalvabexBase.PerformanceMeter
+{
+    public partial class PerformanceMeter
+    {
+        private static void end(IntPtr p)
+        {
+            unsafe
+            {
+                zalvabexBase.PerformanceMeter.end((void*)p);
+            }
+        }
+
+        public static void showCpu(bool flg)
+        {
+        }
+
+
+
+        /// <summary>
+        /// Wrap the timed code in a using block: construction begins the period and Dispose ends
+        /// it.
+        /// </summary>
+        public class AutoPeriod : IDisposable
+        {
+            public IntPtr NativePtr = System.IntPtr.Zero;
+
+
+            public AutoPeriod(string name)
+            {
+                NativePtr=PerformanceMeter.begin(name,System.Drawing.Color.Red);
+            }
+
+            protected virtual void Dispose(bool disposing)
+            {
+                // Only an explicit Dispose ends the period; a call with disposing false does
+                // nothing.
+                if (disposing)
+                    end(NativePtr);
+
+            }
+
+
+            public void Dispose()
+            {
+                Dispose(true);
+                System.GC.SuppressFinalize(this);
+            }
+
+        }
+
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace SharpZalvabexGfx
+{
+    public class Buffer
+    {
+    }
+}

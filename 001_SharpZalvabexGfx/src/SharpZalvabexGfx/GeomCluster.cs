@@ -1,0 +1,30 @@
+using SharpZalvabexMath;
+using System;
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexGfx
+{
+    public partial class GeomCluster : IDisposable
+    {
+        /// <summary>
+        /// ftq runs only on an explicit Dispose; mesh and submesIndex are left untouched here.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                ftq();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        public unsafe zalvabexGfx.geomInfo* mesh;
+
+        public int submesIndex;
+    }
+}

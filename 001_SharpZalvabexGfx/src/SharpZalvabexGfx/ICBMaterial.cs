@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexGfx
+{
+    public partial class ICBMaterial : IDisposable
+    {
+        public Shader _shader;
+        public BlendInfo Blending;
+        public StateInfo RenderState;
+        public CullType _cull;
+        public PolygonMode FillMode;
+        public float _lineWidth;
+        public unsafe sbyte* _materialUniform;
+        public unsafe IntPtr MaterialUniform
+        {
+            get
+            {
+                // A null _materialUniform yields IntPtr.Zero.
+                IntPtr result = new IntPtr(_materialUniform);
+                return result;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Native cleanup runs only when disposing is true.
+            if (disposing)
+                gcq();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+}

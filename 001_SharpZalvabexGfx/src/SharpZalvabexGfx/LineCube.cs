@@ -1,0 +1,26 @@
+using SharpZalvabexMath;
+using System;
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexGfx
+{
+    public partial class LineCube : Primitive, IDisposable
+    {
+        /// <summary>
+        /// ftt runs only when A_0 is true, that is, from Dispose().
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                ftt();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexGfx
+{
+    public partial class LocalLight : IDisposable
+    {
+        /// <summary>
+        /// ftu runs only when A_0 is true, that is, from Dispose().
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                ftu();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        public unsafe zalvabexGfx.LocalLight* obj;
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexGfx;
+
+public partial class MaterialInstance : IDisposable
+{
+	/// <summary>
+	/// True once the constructor runs, so this wrapper owns the instance it built.
+	/// </summary>
+	public bool ownptr;
+
+	public unsafe zalvabexGfx.MaterialInstance *obj;
+
+	public unsafe MaterialInstance(Material mtl)
+	{
+		ownptr = false;
+		obj = null;
+		ownptr = true;
+		// Allocates 104 bytes natively, then builds the instance in place over mtl.obj. mtl must
+		// not be null.
+		zalvabexGfx.MaterialInstance* ptr = (zalvabexGfx.MaterialInstance*)Module1.fge(104uL);
+		bool flag = false;
+		zalvabexGfx.MaterialInstance* result;
+		try
+		{
+			if (ptr != null)
+			{
+				result = Module1.fgc(ptr, mtl.obj);
+				flag = true;
+			}
+			else
+			{
+				result = null;
+				flag = true;
+			}
+		}
+		finally
+		{
+			// flag is set on both normal paths, so this cleanup runs only if the in-place build
+			// throws. It releases ptr so the allocation does not leak.
+			if (!flag)
+			{
+				delegate*<void*, void> destructor = &Module1.fgd;
+				Module1.___CxxCallUnwindDelDtor(destructor, ptr);
+			}
+		}
+		obj = result;
+		GC.KeepAlive(this);
+	}
+
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			ftw();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		GC.SuppressFinalize(this);
+	}
+}

@@ -1,0 +1,499 @@
+using System.Runtime.InteropServices;
+
+namespace SharpZalvabexGfx
+{
+    public partial class BillboardChar : Primitive, System.IDisposable
+    {
+        public BillboardChar(uint resolution, System.Guid guid)
+            : this(resolution, false, true, guid)
+        {
+        }
+
+        public void play(string name)
+        {
+            this.play(name, false);
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+                this.fti();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize((object) this);
+        }
+    }
+
+    /// <summary>
+    /// The four channels are floats. The byte-based constructors and fromByte fill them in the 0..1
+    /// range.
+    /// </summary>
+    public struct Color
+    {
+        public float RChannel;
+        public float GChannel;
+        public float BChannel;
+        public float AlphaChannel;
+
+        /// <summary>
+        /// Each byte is divided by 255, so 128 becomes about 0.502 and 255 becomes 1. Alpha is
+        /// always 1 here.
+        /// </summary>
+        public Color(byte _r, byte _g, byte _b)
+        {
+            this.RChannel = (float) ((double) _r / (double) byte.MaxValue);
+            this.GChannel = (float) ((double) _g / (double) byte.MaxValue);
+            this.BChannel = (float) ((double) _b / (double) byte.MaxValue);
+            this.AlphaChannel = 1f;
+        }
+
+        public Color(Color c, float _a)
+        {
+            this.RChannel = c.RChannel;
+            this.GChannel = c.GChannel;
+            this.BChannel = c.BChannel;
+            this.AlphaChannel = _a;
+        }
+
+        public Color(float _r, float _g, float _b, float _a)
+        {
+            this.RChannel = _r;
+            this.GChannel = _g;
+            this.BChannel = _b;
+            this.AlphaChannel = _a;
+        }
+
+        /// <summary>
+        /// Writes the four channels into the caller-supplied native color and returns that same
+        /// pointer, so the call can be used inline.
+        /// </summary>
+        public unsafe zalvabexGfx.Color* toNativeColor(zalvabexGfx.Color* c)
+        {
+            Module1.esy(c, this.RChannel, this.GChannel, this.BChannel, this.AlphaChannel);
+            return c;
+        }
+
+        public static Color White => new Color(1f, 1f, 1f, 1f);
+
+        /// <summary>
+        /// All four bytes are divided by 255, so fromByte(255, 0, 0, 128) gives red with alpha
+        /// about 0.502.
+        /// </summary>
+        public static Color fromByte(byte _r, byte _g, byte _b, byte _a)
+        {
+            Color color;
+            color.RChannel = (float) ((double) _r / (double) byte.MaxValue);
+            color.GChannel = (float) ((double) _g / (double) byte.MaxValue);
+            color.BChannel = (float) ((double) _b / (double) byte.MaxValue);
+            color.AlphaChannel = (float) ((double) _a / (double) byte.MaxValue);
+            return color;
+        }
+
+        public static Color Gray => new Color(0.5f, 0.5f, 0.5f, 1f);
+        public static Color Red => new Color(1f, 0.0f, 0.0f, 1f);
+    }
+
+    public partial class Cube : Primitive, System.IDisposable
+    {
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+                this.ftj();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize((object) this);
+        }
+    }
+
+    public partial class DecalVolume : Primitive, System.IDisposable
+    {
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+                this.ftk();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize((object) this);
+        }
+    }
+
+    public partial class EmoteInstance : System.IDisposable
+    {
+        public EmoteInstance(string path)
+        {
+        }
+
+        public void playTimeLine(string label)
+        {
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+                this.ftm();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize((object) this);
+        }
+    }
+
+    public class Texture : System.IDisposable
+    {
+        public unsafe zalvabexGfx.Texture* obj;
+        public bool deleteAsCreator;
+        private bool managedResourceAttached;
+        public string loadpath;
+        
+        /// <summary>
+        /// Wraps an existing native handle without creator ownership: Release calls ffp on it but
+        /// not euc. A null handle gives an empty wrapper whose queries return zero or default
+        /// values.
+        /// </summary>
+        public unsafe Texture(zalvabexGfx.Texture* t)
+        {
+            this.managedResourceAttached = false;
+            this.deleteAsCreator = false;
+            this.obj = t;
+            this.deleteAsCreator = false;
+            if (t != (zalvabexGfx.Texture*) 0L)
+                Module1.ese((zalvabexGfx.GfxObject*) t);
+            System.GC.KeepAlive((object) this);
+        }
+
+        /// <summary>
+        /// Starts with no handle but marked as creator. Once obj is assigned, Release also calls
+        /// euc on it.
+        /// </summary>
+        public unsafe Texture()
+        {
+            this.managedResourceAttached = false;
+            this.deleteAsCreator = false;
+            this.obj = (zalvabexGfx.Texture*) 0L;
+            this.deleteAsCreator = true;
+        }
+
+        /// <summary>
+        /// The new wrapper shares the same native handle, passes it through ese again, and is not
+        /// the creator.
+        /// </summary>
+        public unsafe Texture makeNewReference() => new Texture(obj);
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool isEqual(Texture t)
+        {
+            // Compares native handles, so a wrapper and its makeNewReference copy are equal. A
+            // null argument is never equal.
+            if (t == null)
+                return false;
+            else return t.obj == this.obj;
+        }
+
+        public unsafe void Release()
+        {
+            // obj is cleared after the native calls, so a second Release or Dispose does nothing.
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                Module1.ffp((zalvabexGfx.GfxObject*) obj);
+                if (this.deleteAsCreator)
+                    Module1.euc((zalvabexGfx.GfxObject*) this.obj);
+                this.obj = (zalvabexGfx.Texture*) 0L;
+            }
+
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe void Delete()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                Module1.ffp((zalvabexGfx.GfxObject*) obj);
+                if (this.deleteAsCreator)
+                    Module1.euc((zalvabexGfx.GfxObject*) this.obj);
+                this.obj = (zalvabexGfx.Texture*) 0L;
+            }
+
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe int getWidth()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            // A wrapper without a handle reports size 0 instead of calling native code.
+            if (obj == (zalvabexGfx.Texture*) 0L)
+                return 0;
+            uint num = Module1.evp(obj);
+            // Keeps this wrapper reachable until the native call above has returned.
+            System.GC.KeepAlive((object) this);
+            // The unsigned native value is cast to int, so a size above int.MaxValue would come
+            // out negative.
+            return (int) num;
+        }
+
+        public unsafe int getHeight()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj == (zalvabexGfx.Texture*) 0L)
+                return 0;
+            uint num = Module1.evn(obj);
+            System.GC.KeepAlive((object) this);
+            return (int) num;
+        }
+
+        public unsafe int getStoredWidth()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj == (zalvabexGfx.Texture*) 0L)
+                return 0;
+            uint storedWidth = Module1.frj(obj);
+            System.GC.KeepAlive((object) this);
+            return (int) storedWidth;
+        }
+
+        public unsafe int getStoredHeight()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj == (zalvabexGfx.Texture*) 0L)
+                return 0;
+            uint storedHeight = Module1.frk(obj);
+            System.GC.KeepAlive((object) this);
+            return (int) storedHeight;
+        }
+
+        public unsafe void setMagFilter(TEXTUREFILTER f)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                // Any value other than kBILINEAR selects nearest filtering.
+                if (f == TEXTUREFILTER.kBILINEAR)
+                    Module1.frn(obj, zalvabexGfx.Texture.FILTER.kBILINEAR);
+                else
+                    Module1.frn(obj, zalvabexGfx.Texture.FILTER.kNEREST);
+                System.GC.KeepAlive((object) this);
+            }
+        }
+
+        public unsafe void setMinFilter(TEXTUREFILTER f)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                if (f == TEXTUREFILTER.kBILINEAR)
+                    Module1.fro(obj, zalvabexGfx.Texture.FILTER.kBILINEAR);
+                else
+                    Module1.fro(obj, zalvabexGfx.Texture.FILTER.kNEREST);
+                System.GC.KeepAlive((object) this);
+            }
+        }
+
+        public unsafe void setWrap(WRAPTYPE f)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                // Sets U and V together, through the same calls as setUWrap and setVWrap. W is
+                // left as it was; use setWWrap for it. Any mode other than kCLAMP becomes repeat.
+                Module1.frp(obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
+                Module1.frq(this.obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
+                System.GC.KeepAlive((object) this);
+            }
+        }
+
+        public unsafe void setUWrap(WRAPTYPE f)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                Module1.frp(obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
+                System.GC.KeepAlive((object) this);
+            }
+        }
+
+        public unsafe void setVWrap(WRAPTYPE f)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                Module1.frq(obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
+                System.GC.KeepAlive((object) this);
+            }
+        }
+
+        public unsafe void setWWrap(WRAPTYPE f)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                Module1.frr(obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
+                System.GC.KeepAlive((object) this);
+            }
+        }
+
+        /// <summary>
+        /// The int is cast straight to the native texture type with no range check.
+        /// </summary>
+        public unsafe void setType(int type)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.frm(obj, (zalvabexGfx.TEXTURETYPE) type);
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe void setUsage(TEXTUREUSAGE usage)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            // A numeric enum cast, so the managed and native usage values must match one for one.
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.frv(obj, (zalvabexGfx.TEXTUREUSAGE) usage);
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe void setCompress([MarshalAs(UnmanagedType.U1)] bool flg)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.frt(obj, flg);
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe void setPremultiplied(PREMULTIPLIEDTYPE premultiplied)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.fru(obj, (zalvabexGfx.PremultipliedType) premultiplied);
+            System.GC.KeepAlive((object) this);
+        }
+        
+        public static void textureStoreJobDispatchAll()
+        {
+        }
+
+        public static void textureStoreJobWaitQueuedJobFinished()
+        {
+        }
+
+        public static void forceReloadFileTextures() => Module1.fri();
+        
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool isSrgb()
+        {
+            bool flag;
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                flag = Module1.fpg(obj);
+            else
+                flag = false;
+            System.GC.KeepAlive((object) this);
+            return flag;
+        }
+
+        public unsafe void setSrgb([MarshalAs(UnmanagedType.U1)] bool b)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.ffd(obj, b);
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe void setGenMipmap([MarshalAs(UnmanagedType.U1)] bool flg)
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.frs(obj, flg);
+            System.GC.KeepAlive((object) this);
+        }
+
+        /// <summary>
+        /// addRef and removeRef do not touch obj or deleteAsCreator. The wrapper does not track
+        /// them, so keeping the calls balanced is up to the caller.
+        /// </summary>
+        public unsafe void addRef()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.evf((zalvabexGfx.GfxObject*) obj);
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe void removeRef()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.euc((zalvabexGfx.GfxObject*) obj);
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe void reloadIfLoaded()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+                Module1.frl(obj);
+            System.GC.KeepAlive((object) this);
+        }
+
+        public unsafe int getRef()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            int num;
+            if (obj == (zalvabexGfx.Texture*) 0L)
+            {
+                // -1000 marks a wrapper with no handle, so callers can tell it apart from a count
+                // read from native code.
+                num = -1000;
+            }
+            else
+            {
+                int refCount = Module1.fra((zalvabexGfx.GfxObject*) obj);
+                num = refCount;
+            }
+
+            System.GC.KeepAlive((object) this);
+            return num;
+        }
+
+        public unsafe TEXTUREFFORMAT getTextureFormat()
+        {
+            zalvabexGfx.Texture* obj = this.obj;
+            if (obj != (zalvabexGfx.Texture*) 0L)
+            {
+                zalvabexGfx.TEXTUREFORMAT textureFormat = Module1.fpf(obj);
+                System.GC.KeepAlive((object) this);
+                // A numeric cast into the managed enum. An empty wrapper returns kINVALID instead.
+                return (TEXTUREFFORMAT) textureFormat;
+            }
+
+            System.GC.KeepAlive((object) this);
+            return TEXTUREFFORMAT.kINVALID;
+        }
+
+        /// <summary>
+        /// Only the disposing path releases the handle. A call with false leaves it untouched.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+                this.Release();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            System.GC.SuppressFinalize((object) this);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using SharpZalvabexMath;
+
+namespace SharpZalvabexGfx;
+
+public class Transform
+{
+	public Vector3 translate;
+
+	public Vector3 rotate;
+
+	public Vector3 scale;
+
+	public Transform(Vector3 translate, Vector3 rotate, Vector3 scale)
+	{
+		this.translate = translate;
+		this.rotate = rotate;
+		this.scale = scale;
+	}
+
+	/// <summary>
+	/// Copies all three vectors from t, which must not be null.
+	/// </summary>
+	public void copyFrom(Transform t)
+	{
+		ref Vector3 reference = ref translate;
+		reference = t.translate;
+		ref Vector3 reference2 = ref rotate;
+		reference2 = t.rotate;
+		ref Vector3 reference3 = ref scale;
+		reference3 = t.scale;
+	}
+}

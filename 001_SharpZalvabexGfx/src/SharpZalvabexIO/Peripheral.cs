@@ -1,0 +1,8 @@
+namespace SharpZalvabexIO;
+
+/// <summary>
+/// Declares no members, so instances carry no state.
+/// </summary>
+public class Peripheral
+{
+}
