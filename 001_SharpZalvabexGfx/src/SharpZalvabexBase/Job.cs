@@ -4,6 +4,11 @@ using System.Runtime.InteropServices;
 
 namespace SharpZalvabexBase
 {
+    unsafe public struct nativeJob
+    {
+        public System.IntPtr managed;
+    }
+
     /// <summary>
     /// just a base class for closure code to run.
     /// </summary>
@@ -45,6 +50,16 @@ namespace SharpZalvabexBase
             {
                 this.ftf();
             }
+        }
+
+        private unsafe void ftf()
+        {
+            if (this.native != null)
+            {
+                Module1.FreeMemory(this.native);
+                this.native = null;
+            }
+            System.GC.KeepAlive(this);
         }
 
         public void Dispose()

@@ -26,6 +26,16 @@ namespace SharpZalvabexBase
             ghp();
         }
 
+        private unsafe void ghp()
+        {
+            if (obj != null)
+            {
+                Module1.fli(obj);
+                obj = null;
+            }
+            GC.KeepAlive(this);
+        }
+
         public void Dispose()
         {
             Dispose(true);

@@ -6,6 +6,15 @@ namespace SharpZalvabexBase
     public class NativeHandle
     {
         /// <summary>
+        /// Allocates an empty 16-byte slot; GameView releases it with Module1.FreeMemory.
+        /// </summary>
+        public unsafe NativeHandle()
+        {
+            m_ptr = (std.ValueSlot*)Module1.AllocateMemory(16uL);
+            *m_ptr = default;
+        }
+
+        /// <summary>
         /// True only when m_ptr is non-null and the 64-bit value at its start is non-zero.
         /// </summary>
         [SpecialName]

@@ -99,6 +99,21 @@ namespace SharpZalvabexBase
         /// <summary>
         /// These default hooks do nothing, so subclasses override only the events they handle.
         /// </summary>
+        virtual public void initialize()
+        {
+
+        }
+
+        virtual public void finalize()
+        {
+
+        }
+
+        virtual public void update(float elapsed)
+        {
+
+        }
+
         virtual public void startFixedUpdate(float delta)
         {
 

@@ -21,6 +21,19 @@ public partial class CameraGizmo : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Destroys and frees the owned gizmo once; obj is cleared afterwards.
+	/// </summary>
+	private unsafe void fuc()
+	{
+		if (obj != null)
+		{
+			Module1.DestroyCameraGizmo(obj, 1u);
+			obj = null;
+		}
+		GC.KeepAlive(this);
+	}
+
 	public void Dispose()
 	{
 		Dispose(disposing: true);

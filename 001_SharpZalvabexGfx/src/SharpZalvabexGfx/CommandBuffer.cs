@@ -22,6 +22,17 @@ namespace SharpZalvabexGfx
         }
 
         /// <summary>
+        /// Wraps a buffer that the engine hands to a draw hook; it stays the engine's, so close
+        /// gives null.
+        /// </summary>
+        public unsafe InternalCommandBuffer(zalvabexGfx.GameViewDrawCommandBuffer* icb)
+        {
+            owned = false;
+
+            _obj = icb;
+        }
+
+        /// <summary>
         /// Ownership moves to the returned handle: _obj is cleared so only the handle keeps the
         /// pointer. Returns null, leaving _obj untouched, when owned is false.
         /// </summary>

@@ -107,11 +107,52 @@ namespace SharpZalvabexGfx
         }
 
         /// <summary>
+        /// Records the map in context, then hands it to the native view.
+        /// </summary>
+        public unsafe void setReflectionMap(Texture tex, float v)
+        {
+            context._setReflectionMap = true;
+            context._reflectionMap = tex;
+            if (obj.op_Implicit())
+            {
+                Module1.fqd(obj.op_MemberSelection(), tex != null ? tex.obj : null, v);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
         /// Passes 0 as the second argument.
         /// </summary>
         public void setLutMap(Guid id)
         {
             setLutMap(id, 0f);
+        }
+
+        public unsafe void setLutMap(Guid id, float v)
+        {
+            context._setLutMap = true;
+            context._lutMap = id;
+            if (obj.op_Implicit())
+            {
+                Module1.fqe(obj.op_MemberSelection(), id, v);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Records both matrices in context, where getCameraProj and getCameraView read them, and
+        /// hands them to the native view.
+        /// </summary>
+        public unsafe void setCamera(Matrix4 proj, Matrix4 view)
+        {
+            context._setCamera = true;
+            context._cameraProj = proj;
+            context._cameraView = view;
+            if (obj.op_Implicit())
+            {
+                Module1.fqh(obj.op_MemberSelection(), &proj, &view);
+            }
+            GC.KeepAlive(this);
         }
 
         public unsafe void use2DGizmo()
@@ -205,11 +246,32 @@ namespace SharpZalvabexGfx
         }
 
         /// <summary>
+        /// Skipped when either view is empty.
+        /// </summary>
+        public unsafe void addSubGameView(GameView sub, SubGameViewDrawTrigger trigger)
+        {
+            if (obj.op_Implicit() && sub != null && sub.obj.op_Implicit())
+            {
+                Module1.fqf(obj.op_MemberSelection(), sub.obj.op_MemberSelection(), (int)trigger);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
         /// Passes true as the second argument.
         /// </summary>
         public void removeSubGameView(GameView sub)
         {
             removeSubGameView(sub, true);
+        }
+
+        public unsafe void removeSubGameView(GameView sub, [MarshalAs(UnmanagedType.U1)] bool flg)
+        {
+            if (obj.op_Implicit() && sub != null && sub.obj.op_Implicit())
+            {
+                Module1.fqg(obj.op_MemberSelection(), sub.obj.op_MemberSelection(), flg);
+            }
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -310,6 +372,24 @@ namespace SharpZalvabexGfx
             {
                 ftp();
             }
+        }
+
+        /// <summary>
+        /// Releases the native view's reference when owning, then frees the slot; the handle is
+        /// left empty, so a second call does nothing.
+        /// </summary>
+        private unsafe void ftp()
+        {
+            if (obj.m_ptr != null)
+            {
+                if (owning && obj.op_Implicit())
+                {
+                    Module1.euc((zalvabexGfx.GfxObject*)obj.op_MemberSelection());
+                }
+                Module1.FreeMemory(obj.m_ptr);
+                obj.m_ptr = null;
+            }
+            GC.KeepAlive(this);
         }
 
         public void Dispose()

@@ -4,6 +4,11 @@ using SharpZalvabexMath;
 
 namespace SharpZalvabexGfx;
 
+unsafe public struct NativeGameViewDrawHook
+{
+	public IntPtr managed;
+}
+
 public partial class GameViewDrawHook : IDisposable
 {
 	public unsafe NativeGameViewDrawHook *native;
@@ -35,6 +40,16 @@ public partial class GameViewDrawHook : IDisposable
 		{
 			fub();
 		}
+	}
+
+	private unsafe void fub()
+	{
+		if (native != null)
+		{
+			Module1.FreeMemory(native);
+			native = null;
+		}
+		GC.KeepAlive(this);
 	}
 
 	public void Dispose()

@@ -17,6 +17,13 @@ namespace SharpZalvabexGfx
             }
         }
 
+        /// <summary>
+        /// The cluster does not own mesh, so there is nothing to release.
+        /// </summary>
+        private void ftq()
+        {
+        }
+
         public void Dispose()
         {
             Dispose(true);

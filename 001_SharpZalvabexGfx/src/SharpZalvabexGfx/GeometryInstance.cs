@@ -68,6 +68,16 @@ namespace SharpZalvabexGfx
             }
         }
 
+        private unsafe void ftr()
+        {
+            if (ownptr && obj != null)
+            {
+                Module1.DestroyGeometryInstance(obj, 1u);
+            }
+            obj = null;
+            GC.KeepAlive(this);
+        }
+
         public void Dispose()
         {
             Dispose(true);

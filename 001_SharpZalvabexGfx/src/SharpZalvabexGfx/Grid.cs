@@ -16,6 +16,8 @@ namespace SharpZalvabexGfx
             }
         }
 
+        private void fts() => releasePrimitive();
+
         public void Dispose()
         {
             Dispose(true);

@@ -29,6 +29,16 @@ namespace SharpZalvabexGfx
                 gcq();
         }
 
+        private unsafe void gcq()
+        {
+            if (_materialUniform != null)
+            {
+                Module1.FreeMemory(_materialUniform);
+                _materialUniform = null;
+            }
+            GC.KeepAlive(this);
+        }
+
         public void Dispose()
         {
             Dispose(true);

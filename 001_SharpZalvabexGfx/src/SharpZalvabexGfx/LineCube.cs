@@ -17,6 +17,8 @@ namespace SharpZalvabexGfx
             }
         }
 
+        private void ftt() => releasePrimitive();
+
         public void Dispose()
         {
             Dispose(true);

@@ -16,6 +16,16 @@ namespace SharpZalvabexGfx
             }
         }
 
+        private unsafe void ftu()
+        {
+            if (obj != null)
+            {
+                Module1.euc((zalvabexGfx.GfxObject*)obj);
+                obj = null;
+            }
+            GC.KeepAlive(this);
+        }
+
         public void Dispose()
         {
             Dispose(true);

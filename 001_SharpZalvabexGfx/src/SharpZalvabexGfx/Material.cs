@@ -589,6 +589,16 @@ public partial class Material : IDisposable
 		}
 	}
 
+	private unsafe void ftv()
+	{
+		if (obj != null)
+		{
+			Module1.euc((zalvabexGfx.GfxObject*)obj);
+			obj = null;
+		}
+		GC.KeepAlive(this);
+	}
+
 	/// <summary>
 	/// Suppresses finalization after the release has already run.
 	/// </summary>

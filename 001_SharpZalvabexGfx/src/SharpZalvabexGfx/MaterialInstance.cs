@@ -57,6 +57,19 @@ public partial class MaterialInstance : IDisposable
 		}
 	}
 
+	/// <summary>
+	/// Frees the instance this wrapper built; one it does not own is only let go.
+	/// </summary>
+	private unsafe void ftw()
+	{
+		if (ownptr && obj != null)
+		{
+			Module1.fgd(obj);
+		}
+		obj = null;
+		GC.KeepAlive(this);
+	}
+
 	public void Dispose()
 	{
 		Dispose(disposing: true);

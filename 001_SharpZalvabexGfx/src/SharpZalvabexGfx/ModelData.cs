@@ -118,6 +118,22 @@ public partial class ModelData : IDisposable
 		return modelDataWrap;
 	}
 
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe bool isVrm()
+	{
+		bool result;
+		if (obj != null)
+		{
+			result = Module1.fqa(obj);
+		}
+		else
+		{
+			result = false;
+		}
+		GC.KeepAlive(this);
+		return result;
+	}
+
 	public unsafe int vrmGetTextureNum()
 	{
 		// Non-VRM models report 0 textures without calling into native code.
@@ -137,6 +153,22 @@ public partial class ModelData : IDisposable
 		{
 			ftx();
 		}
+	}
+
+	/// <summary>
+	/// Like ReleaseForToolWithSync without the sync: only an owned model is let go.
+	/// </summary>
+	private unsafe void ftx()
+	{
+		if (own)
+		{
+			if (obj != null)
+			{
+				Module1.ffp((zalvabexGfx.GfxObject*)obj);
+			}
+			obj = null;
+		}
+		GC.KeepAlive(this);
 	}
 
 	public void Dispose()

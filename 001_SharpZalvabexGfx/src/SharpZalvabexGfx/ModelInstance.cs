@@ -40,6 +40,27 @@ public partial class ModelInstance : IDisposable
 		playMotion(name, blendTime, false);
 	}
 
+	public unsafe void playMotion(string name, float blendTime, [MarshalAs(UnmanagedType.U1)] bool flg)
+	{
+		if (NativeInstance != null)
+		{
+			IntPtr str = Marshal.StringToCoTaskMemUTF8(name);
+			Module1.fkp(NativeInstance, (sbyte*)str, blendTime, flg);
+			Marshal.FreeCoTaskMem(str);
+		}
+		GC.KeepAlive(this);
+	}
+
+	private unsafe void fty()
+	{
+		if (NativeInstance != null)
+		{
+			Module1.euc((zalvabexGfx.GfxObject*)NativeInstance);
+			NativeInstance = null;
+		}
+		GC.KeepAlive(this);
+	}
+
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		if (disposing)

@@ -26,6 +26,18 @@ public partial class ParticleInstance : IDisposable
 		ctorCore(path, displayID, useEfkTransformSetting: false);
 	}
 
+	/// <summary>
+	/// Creates the native particle for the effect at path, shown on the display displayID.
+	/// </summary>
+	private unsafe void ctorCore(string path, uint displayID, bool useEfkTransformSetting)
+	{
+		useEfkTransform = useEfkTransformSetting;
+		IntPtr str = Marshal.StringToCoTaskMemUTF8(path);
+		obj = Module1.fna((sbyte*)str, displayID, useEfkTransformSetting);
+		Marshal.FreeCoTaskMem(str);
+		GC.KeepAlive(this);
+	}
+
 	private unsafe void rel()
 	{
 		if (obj != null)

@@ -17,6 +17,8 @@ public partial class Plane : Primitive, IDisposable
 		}
 	}
 
+	private void fua() => releasePrimitive();
+
 	public void Dispose()
 	{
 		Dispose(disposing: true);

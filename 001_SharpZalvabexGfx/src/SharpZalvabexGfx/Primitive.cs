@@ -17,5 +17,19 @@ namespace SharpZalvabexGfx
         {
             obj = null;
         }
+
+        /// <summary>
+        /// Removes this wrapper's reference to the native primitive and clears obj, so a second
+        /// call does nothing.
+        /// </summary>
+        unsafe protected void releasePrimitive()
+        {
+            if (obj != null)
+            {
+                Module1.euc((zalvabexGfx.GfxObject*)obj);
+                obj = null;
+            }
+            System.GC.KeepAlive(this);
+        }
     }
 }

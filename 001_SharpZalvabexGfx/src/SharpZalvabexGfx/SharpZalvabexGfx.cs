@@ -9,10 +9,29 @@ namespace SharpZalvabexGfx
         {
         }
 
+        public unsafe BillboardChar(uint resolution, [MarshalAs(UnmanagedType.U1)] bool flg1, [MarshalAs(UnmanagedType.U1)] bool flg2, System.Guid guid)
+        {
+            this.obj = (zalvabexGfx.Primitive*) Module1.fma(resolution, flg1, flg2, guid);
+            System.GC.KeepAlive((object) this);
+        }
+
         public void play(string name)
         {
             this.play(name, false);
         }
+
+        public unsafe void play(string name, [MarshalAs(UnmanagedType.U1)] bool flg)
+        {
+            if (this.obj != (zalvabexGfx.Primitive*) 0L)
+            {
+                System.IntPtr str = Marshal.StringToCoTaskMemUTF8(name);
+                Module1.fmb((zalvabexGfx.BillboardChar*) this.obj, (sbyte*) str, flg);
+                Marshal.FreeCoTaskMem(str);
+            }
+            System.GC.KeepAlive((object) this);
+        }
+
+        private void fti() => this.releasePrimitive();
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
         {
@@ -104,6 +123,8 @@ namespace SharpZalvabexGfx
                 this.ftj();
         }
 
+        private void ftj() => this.releasePrimitive();
+
         public void Dispose()
         {
             this.Dispose(true);
@@ -118,6 +139,8 @@ namespace SharpZalvabexGfx
             if (A_0)
                 this.ftk();
         }
+
+        private void ftk() => this.releasePrimitive();
 
         public void Dispose()
         {
@@ -140,6 +163,13 @@ namespace SharpZalvabexGfx
         {
             if (A_0)
                 this.ftm();
+        }
+
+        /// <summary>
+        /// The emote holds no native object, so there is nothing to release.
+        /// </summary>
+        private void ftm()
+        {
         }
 
         public void Dispose()

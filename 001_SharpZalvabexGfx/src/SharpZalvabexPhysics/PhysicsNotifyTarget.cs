@@ -3,6 +3,15 @@ using System.Runtime.InteropServices;
 
 namespace SharpZalvabexPhysics
 {
+    /// <summary>
+    /// The 16-byte native target: its first word, then the GCHandle of the managed target.
+    /// </summary>
+    unsafe public struct NativePhysicsNotifyTarget
+    {
+        public IntPtr vtable;
+        public IntPtr managed;
+    }
+
     public partial class PhysicsNotifyTarget : IDisposable
     {
         public unsafe NativePhysicsNotifyTarget* nativetgt;
@@ -39,6 +48,20 @@ namespace SharpZalvabexPhysics
             {
                 fud();
             }
+        }
+
+        private unsafe void fud()
+        {
+            if (nativetgt != null)
+            {
+                Module1.efq(nativetgt);
+                nativetgt = null;
+            }
+            if (handle.IsAllocated)
+            {
+                handle.Free();
+            }
+            GC.KeepAlive(this);
         }
 
         public void Dispose()

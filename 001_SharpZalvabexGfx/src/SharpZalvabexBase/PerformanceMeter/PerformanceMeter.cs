@@ -13,6 +13,25 @@ namespace SharpZalvabexBase.PerformanceMeter
             }
         }
 
+        /// <summary>
+        /// Begins a native period with the name and colour; the pointer returned is handed to end.
+        /// </summary>
+        private static IntPtr begin(string name, System.Drawing.Color color)
+        {
+            IntPtr str = System.Runtime.InteropServices.Marshal.StringToCoTaskMemUTF8(name);
+            try
+            {
+                unsafe
+                {
+                    return (IntPtr)zalvabexBase.PerformanceMeter.begin((sbyte*)str, (uint)color.ToArgb());
+                }
+            }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeCoTaskMem(str);
+            }
+        }
+
         public static void showCpu(bool flg)
         {
         }
