@@ -70,10 +70,7 @@ internal partial class Module1
     {
         snd->playId = ++manager->lastPlayId;
         snd->playing = true;
-        lock (sounds)
-        {
-            sounds[snd->playId] = (IntPtr)snd;
-        }
+        sounds[snd->playId] = (IntPtr)snd;
         return snd->playId;
     }
 
@@ -82,10 +79,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe zalvabexSound.WaveSound* wc(zalvabexSound.SoundManager* manager, uint playId)
     {
-        lock (sounds)
-        {
-            return sounds.TryGetValue(playId, out IntPtr snd) ? (zalvabexSound.WaveSound*)snd : null;
-        }
+        return sounds.TryGetValue(playId, out IntPtr snd) ? (zalvabexSound.WaveSound*)snd : null;
     }
 
     internal static unsafe void wa(zalvabexSound.SoundManager* manager, zalvabexSound.WaveSound* snd)
@@ -113,10 +107,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void wm(zalvabexSound.WaveSound* snd)
     {
-        lock (sounds)
-        {
-            sounds.Remove(snd->playId);
-        }
+        sounds.Remove(snd->playId);
         NativeMemory.Free(snd);
     }
 }
