@@ -26,6 +26,7 @@ public unsafe partial class SharpTest : IDisposable {
         Stop();
         if(snd != null) {
             Module1.wm((zalvabexSound.WaveSound*)(snd));
+            snd = null;
             System.GC.KeepAlive(this);
         }
 

@@ -46,7 +46,9 @@ public class WebmTests
         zalvabexGfx.Texture* tex = movie.tex.obj;
         movie.Dispose();
         Assert.Null(movie.tex);
+        Assert.True(movie.snd == null);
         Assert.Equal(0, tex->gfx.refCount);
+        movie.Dispose();
     }
 
     [Fact]
