@@ -35,7 +35,8 @@ public class ServiceTests
 
         var target = new PhysicsNotifyTarget();
         Assert.Same(target, GCHandle.FromIntPtr(target.nativetgt->managed).Target);
-        target.handle.Free();
+        target.Dispose();
+        Assert.True(target.nativetgt == null && !target.handle.IsAllocated);
 
         Assert.True(new Controller().obj != null && new Controller().obj == Module1.fqn());
     }

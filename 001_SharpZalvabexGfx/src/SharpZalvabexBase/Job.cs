@@ -46,7 +46,7 @@ namespace SharpZalvabexBase
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
         {
-            if (!A_0)
+            if (A_0)
             {
                 this.ftf();
             }
