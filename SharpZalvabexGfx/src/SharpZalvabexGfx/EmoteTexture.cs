@@ -24,11 +24,11 @@ namespace SharpZalvabexGfx
         }
 
         /// <summary>
-        /// Cleanup runs only when A_0 is true, which only the public Dispose below passes.
+        /// Cleanup runs only when disposing is true, which only the public Dispose below passes.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 destroy();
             }

@@ -364,11 +364,11 @@ namespace SharpZalvabexGfx
         }
 
         /// <summary>
-        /// Native release through ftp happens only on an explicit Dispose, when A_0 is true.
+        /// Native release through ftp happens only on an explicit Dispose, when disposing is true.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ftp();
             }

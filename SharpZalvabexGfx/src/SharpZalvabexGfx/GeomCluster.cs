@@ -9,9 +9,9 @@ namespace SharpZalvabexGfx
         /// <summary>
         /// ftq runs only on an explicit Dispose; mesh and submesIndex are left untouched here.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ftq();
             }

@@ -60,9 +60,9 @@ namespace SharpZalvabexGfx
             GC.KeepAlive(this);
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ftr();
             }

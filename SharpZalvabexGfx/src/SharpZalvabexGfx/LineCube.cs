@@ -7,11 +7,11 @@ namespace SharpZalvabexGfx
     public partial class LineCube : Primitive, IDisposable
     {
         /// <summary>
-        /// ftt runs only when A_0 is true, that is, from Dispose().
+        /// ftt runs only when disposing is true, that is, from Dispose().
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ftt();
             }

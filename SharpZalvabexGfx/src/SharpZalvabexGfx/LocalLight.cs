@@ -6,11 +6,11 @@ namespace SharpZalvabexGfx
     public partial class LocalLight : IDisposable
     {
         /// <summary>
-        /// ftu runs only when A_0 is true, that is, from Dispose().
+        /// ftu runs only when disposing is true, that is, from Dispose().
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 ftu();
             }

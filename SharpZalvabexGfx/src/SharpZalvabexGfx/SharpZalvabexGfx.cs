@@ -33,9 +33,9 @@ namespace SharpZalvabexGfx
 
         private void fti() => this.releasePrimitive();
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 this.fti();
         }
 
@@ -117,9 +117,9 @@ namespace SharpZalvabexGfx
 
     public partial class Cube : Primitive, System.IDisposable
     {
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 this.ftj();
         }
 
@@ -134,9 +134,9 @@ namespace SharpZalvabexGfx
 
     public partial class DecalVolume : Primitive, System.IDisposable
     {
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 this.ftk();
         }
 
@@ -159,9 +159,9 @@ namespace SharpZalvabexGfx
         {
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 this.ftm();
         }
 
@@ -514,9 +514,9 @@ namespace SharpZalvabexGfx
         /// <summary>
         /// Only the disposing path releases the handle. A call with false leaves it untouched.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 this.Release();
         }
 
