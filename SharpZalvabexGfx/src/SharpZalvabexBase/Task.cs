@@ -31,7 +31,7 @@ namespace SharpZalvabexBase
             System.Runtime.InteropServices.GCHandle thishandle =
                 System.Runtime.InteropServices.GCHandle.FromIntPtr(nt);
 
-            Task p = (Task)(((Task)thishandle.Target));
+            Task p = (Task)thishandle.Target;
             p.initialize();
         }
 
@@ -46,40 +46,40 @@ namespace SharpZalvabexBase
             System.Runtime.InteropServices.GCHandle thishandle =
                 System.Runtime.InteropServices.GCHandle.FromIntPtr(nt);
 
-            Task p = (Task)(((Task)thishandle.Target));
+            Task p = (Task)thishandle.Target;
             p.finalize();
         }
-        unsafe public static void onStartFixedUpdate(void* manged, float delta)
+        unsafe public static void onStartFixedUpdate(void* managed, float delta)
         {
-            IntPtr nt = new IntPtr(manged);
+            IntPtr nt = new IntPtr(managed);
 
             System.Runtime.InteropServices.GCHandle thishandle =
                 System.Runtime.InteropServices.GCHandle.FromIntPtr(nt);
 
-            Task p = (Task)(((Task)thishandle.Target));
+            Task p = (Task)thishandle.Target;
             p.startFixedUpdate(delta);
 
         }
 
-        unsafe public static void onAfterAnimate(void* manged, float delta)
+        unsafe public static void onAfterAnimate(void* managed, float delta)
         {
-            IntPtr nt = new IntPtr(manged);
+            IntPtr nt = new IntPtr(managed);
 
             System.Runtime.InteropServices.GCHandle thishandle =
                 System.Runtime.InteropServices.GCHandle.FromIntPtr(nt);
 
-            Task p = (Task)(((Task)thishandle.Target));
+            Task p = (Task)thishandle.Target;
             p.afterAnimate(delta);
 
         }
-        unsafe public static void onAfterSimulate(void* manged, float delta)
+        unsafe public static void onAfterSimulate(void* managed, float delta)
         {
-            IntPtr nt = new IntPtr(manged);
+            IntPtr nt = new IntPtr(managed);
 
             System.Runtime.InteropServices.GCHandle thishandle =
                 System.Runtime.InteropServices.GCHandle.FromIntPtr(nt);
 
-            Task p = (Task)(((Task)thishandle.Target));
+            Task p = (Task)thishandle.Target;
             p.afterSimulate(delta);
 
         }
@@ -92,7 +92,7 @@ namespace SharpZalvabexBase
             System.Runtime.InteropServices.GCHandle thishandle =
                 System.Runtime.InteropServices.GCHandle.FromIntPtr(nt);
 
-            Task p = (Task)(((Task)thishandle.Target));
+            Task p = (Task)thishandle.Target;
             p.update(elapsed);
         }
 
