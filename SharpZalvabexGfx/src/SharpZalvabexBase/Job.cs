@@ -40,7 +40,7 @@ namespace SharpZalvabexBase
 
         public unsafe Job()
         {
-            this.native = (nativeJob*) 0L;
+            this.native = null;
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -65,7 +65,7 @@ namespace SharpZalvabexBase
         public void Dispose()
         {
             this.Dispose(true);
-            System.GC.SuppressFinalize((object) this);
+            System.GC.SuppressFinalize(this);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace SharpZalvabexGfx
         public unsafe BillboardChar(uint resolution, [MarshalAs(UnmanagedType.U1)] bool flg1, [MarshalAs(UnmanagedType.U1)] bool flg2, System.Guid guid)
         {
             this.obj = (zalvabexGfx.Primitive*) Module1.fma(resolution, flg1, flg2, guid);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public void play(string name)
@@ -22,13 +22,13 @@ namespace SharpZalvabexGfx
 
         public unsafe void play(string name, [MarshalAs(UnmanagedType.U1)] bool flg)
         {
-            if (this.obj != (zalvabexGfx.Primitive*) 0L)
+            if (this.obj != null)
             {
                 System.IntPtr str = Marshal.StringToCoTaskMemUTF8(name);
                 Module1.fmb((zalvabexGfx.BillboardChar*) this.obj, (sbyte*) str, flg);
                 Marshal.FreeCoTaskMem(str);
             }
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         private void fti() => this.releasePrimitive();
@@ -42,7 +42,7 @@ namespace SharpZalvabexGfx
         public void Dispose()
         {
             this.Dispose(true);
-            System.GC.SuppressFinalize((object) this);
+            System.GC.SuppressFinalize(this);
         }
     }
 
@@ -63,9 +63,9 @@ namespace SharpZalvabexGfx
         /// </summary>
         public Color(byte _r, byte _g, byte _b)
         {
-            this.RChannel = (float) ((double) _r / (double) byte.MaxValue);
-            this.GChannel = (float) ((double) _g / (double) byte.MaxValue);
-            this.BChannel = (float) ((double) _b / (double) byte.MaxValue);
+            this.RChannel = (float)(_r / (double)byte.MaxValue);
+            this.GChannel = (float)(_g / (double)byte.MaxValue);
+            this.BChannel = (float)(_b / (double)byte.MaxValue);
             this.AlphaChannel = 1f;
         }
 
@@ -104,10 +104,10 @@ namespace SharpZalvabexGfx
         public static Color fromByte(byte _r, byte _g, byte _b, byte _a)
         {
             Color color;
-            color.RChannel = (float) ((double) _r / (double) byte.MaxValue);
-            color.GChannel = (float) ((double) _g / (double) byte.MaxValue);
-            color.BChannel = (float) ((double) _b / (double) byte.MaxValue);
-            color.AlphaChannel = (float) ((double) _a / (double) byte.MaxValue);
+            color.RChannel = (float)(_r / (double)byte.MaxValue);
+            color.GChannel = (float)(_g / (double)byte.MaxValue);
+            color.BChannel = (float)(_b / (double)byte.MaxValue);
+            color.AlphaChannel = (float)(_a / (double)byte.MaxValue);
             return color;
         }
 
@@ -128,7 +128,7 @@ namespace SharpZalvabexGfx
         public void Dispose()
         {
             this.Dispose(true);
-            System.GC.SuppressFinalize((object) this);
+            System.GC.SuppressFinalize(this);
         }
     }
 
@@ -145,7 +145,7 @@ namespace SharpZalvabexGfx
         public void Dispose()
         {
             this.Dispose(true);
-            System.GC.SuppressFinalize((object) this);
+            System.GC.SuppressFinalize(this);
         }
     }
 
@@ -175,7 +175,7 @@ namespace SharpZalvabexGfx
         public void Dispose()
         {
             this.Dispose(true);
-            System.GC.SuppressFinalize((object) this);
+            System.GC.SuppressFinalize(this);
         }
     }
 
@@ -196,10 +196,9 @@ namespace SharpZalvabexGfx
             this.managedResourceAttached = false;
             this.deleteAsCreator = false;
             this.obj = t;
-            this.deleteAsCreator = false;
-            if (t != (zalvabexGfx.Texture*) 0L)
+            if (t != null)
                 Module1.ese((zalvabexGfx.GfxObject*) t);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -209,8 +208,7 @@ namespace SharpZalvabexGfx
         public unsafe Texture()
         {
             this.managedResourceAttached = false;
-            this.deleteAsCreator = false;
-            this.obj = (zalvabexGfx.Texture*) 0L;
+            this.obj = null;
             this.deleteAsCreator = true;
         }
 
@@ -233,41 +231,38 @@ namespace SharpZalvabexGfx
         public unsafe void Release()
         {
             // obj is cleared after the native calls, so a second Release or Dispose does nothing.
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 Module1.ffp((zalvabexGfx.GfxObject*) obj);
                 if (this.deleteAsCreator)
                     Module1.euc((zalvabexGfx.GfxObject*) this.obj);
-                this.obj = (zalvabexGfx.Texture*) 0L;
+                this.obj = null;
             }
 
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe void Delete()
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 Module1.ffp((zalvabexGfx.GfxObject*) obj);
                 if (this.deleteAsCreator)
                     Module1.euc((zalvabexGfx.GfxObject*) this.obj);
-                this.obj = (zalvabexGfx.Texture*) 0L;
+                this.obj = null;
             }
 
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe int getWidth()
         {
-            zalvabexGfx.Texture* obj = this.obj;
             // A wrapper without a handle reports size 0 instead of calling native code.
-            if (obj == (zalvabexGfx.Texture*) 0L)
+            if (obj == null)
                 return 0;
             uint num = Module1.evp(obj);
             // Keeps this wrapper reachable until the native call above has returned.
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
             // The unsigned native value is cast to int, so a size above int.MaxValue would come
             // out negative.
             return (int) num;
@@ -275,101 +270,92 @@ namespace SharpZalvabexGfx
 
         public unsafe int getHeight()
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj == (zalvabexGfx.Texture*) 0L)
+            if (obj == null)
                 return 0;
             uint num = Module1.evn(obj);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
             return (int) num;
         }
 
         public unsafe int getStoredWidth()
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj == (zalvabexGfx.Texture*) 0L)
+            if (obj == null)
                 return 0;
             uint storedWidth = Module1.frj(obj);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
             return (int) storedWidth;
         }
 
         public unsafe int getStoredHeight()
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj == (zalvabexGfx.Texture*) 0L)
+            if (obj == null)
                 return 0;
             uint storedHeight = Module1.frk(obj);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
             return (int) storedHeight;
         }
 
         public unsafe void setMagFilter(TEXTUREFILTER f)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 // Any value other than kBILINEAR selects nearest filtering.
                 if (f == TEXTUREFILTER.kBILINEAR)
                     Module1.frn(obj, zalvabexGfx.Texture.FILTER.kBILINEAR);
                 else
                     Module1.frn(obj, zalvabexGfx.Texture.FILTER.kNEREST);
-                System.GC.KeepAlive((object) this);
+                System.GC.KeepAlive(this);
             }
         }
 
         public unsafe void setMinFilter(TEXTUREFILTER f)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 if (f == TEXTUREFILTER.kBILINEAR)
                     Module1.fro(obj, zalvabexGfx.Texture.FILTER.kBILINEAR);
                 else
                     Module1.fro(obj, zalvabexGfx.Texture.FILTER.kNEREST);
-                System.GC.KeepAlive((object) this);
+                System.GC.KeepAlive(this);
             }
         }
 
         public unsafe void setWrap(WRAPTYPE f)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 // Sets U and V together, through the same calls as setUWrap and setVWrap. W is
                 // left as it was; use setWWrap for it. Any mode other than kCLAMP becomes repeat.
                 Module1.frp(obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
                 Module1.frq(this.obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
-                System.GC.KeepAlive((object) this);
+                System.GC.KeepAlive(this);
             }
         }
 
         public unsafe void setUWrap(WRAPTYPE f)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 Module1.frp(obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
-                System.GC.KeepAlive((object) this);
+                System.GC.KeepAlive(this);
             }
         }
 
         public unsafe void setVWrap(WRAPTYPE f)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 Module1.frq(obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
-                System.GC.KeepAlive((object) this);
+                System.GC.KeepAlive(this);
             }
         }
 
         public unsafe void setWWrap(WRAPTYPE f)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 Module1.frr(obj, f == WRAPTYPE.kCLAMP ? zalvabexGfx.WRAPTYPE.kCLAMP : zalvabexGfx.WRAPTYPE.kREPEAT);
-                System.GC.KeepAlive((object) this);
+                System.GC.KeepAlive(this);
             }
         }
 
@@ -378,35 +364,31 @@ namespace SharpZalvabexGfx
         /// </summary>
         public unsafe void setType(int type)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.frm(obj, (zalvabexGfx.TEXTURETYPE) type);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe void setUsage(TEXTUREUSAGE usage)
         {
-            zalvabexGfx.Texture* obj = this.obj;
             // A numeric enum cast, so the managed and native usage values must match one for one.
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.frv(obj, (zalvabexGfx.TEXTUREUSAGE) usage);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe void setCompress([MarshalAs(UnmanagedType.U1)] bool flg)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.frt(obj, flg);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe void setPremultiplied(PREMULTIPLIEDTYPE premultiplied)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.fru(obj, (zalvabexGfx.PremultipliedType) premultiplied);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
         
         public static void textureStoreJobDispatchAll()
@@ -423,29 +405,26 @@ namespace SharpZalvabexGfx
         public unsafe bool isSrgb()
         {
             bool flag;
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 flag = Module1.fpg(obj);
             else
                 flag = false;
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
             return flag;
         }
 
         public unsafe void setSrgb([MarshalAs(UnmanagedType.U1)] bool b)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.ffd(obj, b);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe void setGenMipmap([MarshalAs(UnmanagedType.U1)] bool flg)
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.frs(obj, flg);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -454,33 +433,29 @@ namespace SharpZalvabexGfx
         /// </summary>
         public unsafe void addRef()
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.evf((zalvabexGfx.GfxObject*) obj);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe void removeRef()
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.euc((zalvabexGfx.GfxObject*) obj);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe void reloadIfLoaded()
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
                 Module1.frl(obj);
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
         }
 
         public unsafe int getRef()
         {
-            zalvabexGfx.Texture* obj = this.obj;
             int num;
-            if (obj == (zalvabexGfx.Texture*) 0L)
+            if (obj == null)
             {
                 // -1000 marks a wrapper with no handle, so callers can tell it apart from a count
                 // read from native code.
@@ -488,26 +463,24 @@ namespace SharpZalvabexGfx
             }
             else
             {
-                int refCount = Module1.fra((zalvabexGfx.GfxObject*) obj);
-                num = refCount;
+                num = Module1.fra((zalvabexGfx.GfxObject*) obj);
             }
 
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
             return num;
         }
 
         public unsafe TEXTUREFFORMAT getTextureFormat()
         {
-            zalvabexGfx.Texture* obj = this.obj;
-            if (obj != (zalvabexGfx.Texture*) 0L)
+            if (obj != null)
             {
                 zalvabexGfx.TEXTUREFORMAT textureFormat = Module1.fpf(obj);
-                System.GC.KeepAlive((object) this);
+                System.GC.KeepAlive(this);
                 // A numeric cast into the managed enum. An empty wrapper returns kINVALID instead.
                 return (TEXTUREFFORMAT) textureFormat;
             }
 
-            System.GC.KeepAlive((object) this);
+            System.GC.KeepAlive(this);
             return TEXTUREFFORMAT.kINVALID;
         }
 
@@ -523,7 +496,7 @@ namespace SharpZalvabexGfx
         public void Dispose()
         {
             this.Dispose(true);
-            System.GC.SuppressFinalize((object) this);
+            System.GC.SuppressFinalize(this);
         }
     }
 }
