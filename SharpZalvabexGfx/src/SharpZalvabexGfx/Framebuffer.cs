@@ -13,7 +13,6 @@ namespace SharpZalvabexGfx
         /// </summary>
         public unsafe Framebuffer(zalvabexGfx.Framebuffer* fb)
         {
-            _obj = null;
             _obj = fb;
             Module1.evf((zalvabexGfx.GfxObject*)fb);
             GC.KeepAlive(this);

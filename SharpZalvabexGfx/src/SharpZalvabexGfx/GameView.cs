@@ -37,14 +37,11 @@ namespace SharpZalvabexGfx
         {
             m_ignoreSuspendChecker = false;
             owning = false;
-            obj = null;
             context = new GameView.settings();
             _saved = false;
             contextSaved = new GameView.settings();
-            SharpZalvabexBase.NativeHandle a = new SharpZalvabexBase.NativeHandle();
-            obj = a;
-            Module1.dfu(a.m_ptr, ptr);
-            owning = false;
+            obj = new SharpZalvabexBase.NativeHandle();
+            Module1.dfu(obj.m_ptr, ptr);
             GC.KeepAlive(this);
         }
 
@@ -332,17 +329,11 @@ namespace SharpZalvabexGfx
         /// </summary>
         public Matrix4 getCameraProj()
         {
-            GameView.settings obj = context;
-            Matrix4 result;
-            if (obj._setCamera)
+            if (context._setCamera)
             {
-                result = obj._cameraProj;
+                return context._cameraProj;
             }
-            else
-            {
-                result = Matrix4.identity();
-            }
-            return result;
+            return Matrix4.identity();
         }
 
         /// <summary>
@@ -350,17 +341,11 @@ namespace SharpZalvabexGfx
         /// </summary>
         public Matrix4 getCameraView()
         {
-            GameView.settings obj = context;
-            Matrix4 result;
-            if (obj._setCamera)
+            if (context._setCamera)
             {
-                result = obj._cameraView;
+                return context._cameraView;
             }
-            else
-            {
-                result = Matrix4.identity();
-            }
-            return result;
+            return Matrix4.identity();
         }
 
         /// <summary>

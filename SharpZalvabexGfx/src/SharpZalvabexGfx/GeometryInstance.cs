@@ -42,7 +42,7 @@ namespace SharpZalvabexGfx
                     // before the exception propagates.
                     if (!flag)
                     {
-                        Module1.___CxxCallUnwindDelDtor((delegate*<void*, void>)(&Module1.fai), (void*)ptr);
+                        Module1.___CxxCallUnwindDelDtor(&Module1.fai, ptr);
                     }
                 }
                 obj = value;

@@ -11,7 +11,6 @@ public class MaterialInfo
 
 	public unsafe MaterialInfo(zalvabexGfx.mtlInfo* @base)
 	{
-		obj = null;
 		obj = @base;
 	}
 }

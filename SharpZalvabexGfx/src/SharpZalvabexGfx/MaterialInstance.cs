@@ -14,7 +14,6 @@ public partial class MaterialInstance : IDisposable
 
 	public unsafe MaterialInstance(Material mtl)
 	{
-		ownptr = false;
 		obj = null;
 		ownptr = true;
 		// Allocates 104 bytes natively, then builds the instance in place over mtl.obj. mtl must
@@ -41,8 +40,7 @@ public partial class MaterialInstance : IDisposable
 			// throws. It releases ptr so the allocation does not leak.
 			if (!flag)
 			{
-				delegate*<void*, void> destructor = &Module1.fgd;
-				Module1.___CxxCallUnwindDelDtor(destructor, ptr);
+				Module1.___CxxCallUnwindDelDtor(&Module1.fgd, ptr);
 			}
 		}
 		obj = result;

@@ -22,11 +22,8 @@ public class Transform
 	/// </summary>
 	public void copyFrom(Transform t)
 	{
-		ref Vector3 reference = ref translate;
-		reference = t.translate;
-		ref Vector3 reference2 = ref rotate;
-		reference2 = t.rotate;
-		ref Vector3 reference3 = ref scale;
-		reference3 = t.scale;
+		translate = t.translate;
+		rotate = t.rotate;
+		scale = t.scale;
 	}
 }

@@ -8,7 +8,6 @@ public class Plane
 
 	public Plane(float nx, float ny, float nz, float pd)
 	{
-		Distance = 0f;
 		normal.x = nx;
 		normal.y = ny;
 		normal.z = nz;
