@@ -353,16 +353,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool HasObjectHandle(zalvabexGfx.ObjectHandle* handle)
 	{
-		int result;
-		if (*(long*)handle == 0)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return *(long*)handle != 0;
 	}
 
 	internal unsafe static zalvabexGfx.Font* GetObjectFont(zalvabexGfx.ObjectHandle* handle)
@@ -440,7 +431,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetListHeadMaxSize(std.ListHead* head)
 	{
-		return 9223372036854775807uL;
+		return long.MaxValue;
 	}
 
 	/// <summary>
@@ -449,7 +440,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ReserveCapacity(std.ListHead* head, ulong _Newcapacity)
 	{
-		if (_Newcapacity > 9223372036854775807uL)
+		if (_Newcapacity > long.MaxValue)
 		{
 			ddn();
 		}
@@ -500,7 +491,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ulong* MaxULongPointer(ulong* _Left, ulong* _Right)
 	{
-		if ((ulong)(*(long*)_Left) < (ulong)(*(long*)_Right))
+		if (*_Left < *_Right)
 		{
 			return _Right;
 		}
@@ -512,7 +503,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ulong* MinULongPointer(ulong* _Left, ulong* _Right)
 	{
-		if ((ulong)(*(long*)_Right) >= (ulong)(*(long*)_Left))
+		if (*_Right >= *_Left)
 		{
 			return _Left;
 		}
@@ -526,7 +517,7 @@ internal partial class Module1
 
 	internal unsafe static ulong GetContainerMaxSize(std.ContainerProxy* proxy)
 	{
-		return 9223372036854775807uL;
+		return long.MaxValue;
 	}
 
 	internal unsafe static void* AllocateBytes(ulong _Bytes)
@@ -653,16 +644,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool HasValueSlot(std.ValueSlot* slot)
 	{
-		int result;
-		if (*(long*)slot == 0)
-		{
-			result = 0;
-		}
-		else
-		{
-			result = 1;
-		}
-		return (byte)result != 0;
+		return *(long*)slot != 0;
 	}
 
 	internal unsafe static void ReleaseHookBlock(std.HookBlock* block)
@@ -765,7 +747,7 @@ internal partial class Module1
 	internal unsafe static void SwapGameViewPointers(zalvabexGfx.GameView** _Left, zalvabexGfx.GameView** _Right)
 	{
 		zalvabexGfx.GameView* left = (zalvabexGfx.GameView*)(*(long*)_Left);
-		*(long*)_Left = (long)(*(long*)_Right);
+		*(long*)_Left = *(long*)_Right;
 		*(long*)_Right = (long)left;
 	}
 
@@ -775,18 +757,14 @@ internal partial class Module1
 	internal unsafe static void SwapRefCountPointers(std._Ref_count_base** _Left, std._Ref_count_base** _Right)
 	{
 		std._Ref_count_base* left = (std._Ref_count_base*)(*(long*)_Left);
-		*(long*)_Left = (long)(*(long*)_Right);
+		*(long*)_Left = *(long*)_Right;
 		*(long*)_Right = (long)left;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsHookPointerNotEqual(std.HookPointer* pointer, std.HookPointer* _Right)
 	{
-		if (*(long*)pointer != *(long*)_Right)
-		{
-			return true;
-		}
-		return false;
+		return *(long*)pointer != *(long*)_Right;
 	}
 
 	/// <summary>
@@ -855,11 +833,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AreHookPointersEqual(std.HookPointer* pointer, std.HookPointer* _Right)
 	{
-		if (*(long*)pointer == *(long*)_Right)
-		{
-			return true;
-		}
-		return false;
+		return *(long*)pointer == *(long*)_Right;
 	}
 
 	internal unsafe static std.HookPointer* InitHookPointer(std.HookPointer* pointer, zalvabexGfx.GameViewDrawHook** _Parg, std._Container_base0* _Pvector)
@@ -1203,7 +1177,7 @@ internal partial class Module1
 	/// </summary>
 	internal static ulong GetUshortByteSize(ulong _Count)
 	{
-		if (_Count > 9223372036854775807L)
+		if (_Count > long.MaxValue)
 		{
 			dej();
 		}
@@ -1216,7 +1190,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ushort* AllocateUshortArray(std.UshortAllocator* allocator, ulong _Count)
 	{
-		if (_Count > 9223372036854775807L)
+		if (_Count > long.MaxValue)
 		{
 			dej();
 		}

@@ -21,18 +21,9 @@ namespace SharpZalvabexBase
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool op_Implicit()
         {
-            int a;
-            std.ValueSlot* ptr = m_ptr;
-            if (ptr != null && *(long*)ptr != 0L)
-            {
-                a = 1;
-            }
-            else
-            {
-                a = 0;
-            }
+            bool a = m_ptr != null && *(long*)m_ptr != 0L;
             System.GC.KeepAlive(this);
-            return (byte)a != 0;
+            return a;
         }
 
         /// <summary>
