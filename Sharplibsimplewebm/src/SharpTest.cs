@@ -30,7 +30,7 @@ public unsafe partial class SharpTest {
         tex.deleteAsCreator = true;
 
         snd = Module1.wk();
-        soundPlayId = (int)Module1.wl(Module1.wj(), (zalvabexSound.WaveSound*)(snd));
+        soundPlayId = (int)Module1.wl(Module1.wj(), (zalvabexSound.WaveSound*)snd);
         playing = true;
         System.GC.KeepAlive(this);
     }

@@ -25,7 +25,7 @@ public unsafe partial class SharpTest : IDisposable {
         // freed.
         Stop();
         if(snd != null) {
-            Module1.wm((zalvabexSound.WaveSound*)(snd));
+            Module1.wm((zalvabexSound.WaveSound*)snd);
             snd = null;
             System.GC.KeepAlive(this);
         }
@@ -80,18 +80,18 @@ public unsafe partial class SharpTest : IDisposable {
 
     [return: MarshalAs(UnmanagedType.U1)]
     public bool IsEndPlaying() {
-        return playing ? false : true;
+        return !playing;
     }
 
     public void SetAudioVolume(float volume) {
         // A negative id means there is no sound instance, so volume is left unchanged.
         if(soundPlayId >= 0) {
-            var p = Module1.wc(Module1.wj(), (uint)(soundPlayId));
+            var p = Module1.wc(Module1.wj(), (uint)soundPlayId);
             if(p != null) {
                 Module1.wb(p, volume, 0.0f);
                 Module1.wa(Module1.wj(), p);
             }
-            System.GC.KeepAlive((object)(this));
+            System.GC.KeepAlive(this);
         }
     }
 
