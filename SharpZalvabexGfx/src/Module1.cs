@@ -18,17 +18,17 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The record's first word is the element array base. Each Texture pointer is 8 bytes, so _Pos
+	/// The vector's first word is the element array base. Each Texture pointer is 8 bytes, so _Pos
 	/// 3 reads base + 24. No bounds check is made.
 	/// </summary>
-	internal static unsafe zalvabexGfx.Texture** GetElementAddress(std.NativeRecord24_05* record, ulong _Pos)
+	internal static unsafe zalvabexGfx.Texture** GetElementAddress(std.TextureVector* vector, ulong _Pos)
 	{
-		return (zalvabexGfx.Texture**)(*(long*)record + (long)(_Pos * 8uL));
+		return (zalvabexGfx.Texture**)(*(long*)vector + (long)(_Pos * 8uL));
 	}
 
-	internal static unsafe void DestroyVector(std.NativeRecord24_05* record)
+	internal static unsafe void DestroyVector(std.TextureVector* vector)
 	{
-		cyt(record);
+		cyt(vector);
 	}
 
 	internal static unsafe void DestroyBuffer(std.BufferHandle* buffer)
@@ -36,12 +36,12 @@ internal partial class Module1
 		cyu(buffer);
 	}
 
-	internal static unsafe std.AllocatorBase* AsAllocatorBase(std.NativeRecord24_05* record)
+	internal static unsafe std.AllocatorBase* AsAllocatorBase(std.TextureVector* vector)
 	{
-		return (std.AllocatorBase*)record;
+		return (std.AllocatorBase*)vector;
 	}
 
-	internal static unsafe void ClearRange(std.NativeRecord24_05* record, zalvabexGfx.Texture** _First, zalvabexGfx.Texture** _Last)
+	internal static unsafe void ClearRange(std.TextureVector* vector, zalvabexGfx.Texture** _First, zalvabexGfx.Texture** _Last)
 	{
 	}
 
@@ -623,7 +623,7 @@ internal partial class Module1
 		dgh((std.HookBlock*)slot);
 	}
 
-	internal unsafe static uint* ReadUintList(std.NativeRecord24_51* list)
+	internal unsafe static uint* ReadUintList(std.UintList* list)
 	{
 		return (uint*)(*(long*)list);
 	}
@@ -656,7 +656,7 @@ internal partial class Module1
 	/// Same layout as GetElementAddress, with 2-byte elements, so _Pos 5 reads base + 10. No bounds
 	/// check is made.
 	/// </summary>
-	internal unsafe static ushort* GetUshortElementAddress(std.NativeRecord24_52* list, ulong _Pos)
+	internal unsafe static ushort* GetUshortElementAddress(std.UshortList* list, ulong _Pos)
 	{
 		return (ushort*)(*(long*)list + (long)(_Pos * 2uL));
 	}
@@ -732,7 +732,7 @@ internal partial class Module1
 	/// <summary>
 	/// dim receives the list storage viewed as its allocator, as well as the range.
 	/// </summary>
-	internal unsafe static ushort* CopyUshortRange(std.NativeRecord24_52* list, ushort* _First, ushort* _Last, ushort* _Dest)
+	internal unsafe static ushort* CopyUshortRange(std.UshortList* list, ushort* _First, ushort* _Last, ushort* _Dest)
 	{
 		return dim(_First, _Last, _Dest, (std.UshortAllocator*)list);
 	}
@@ -1216,7 +1216,7 @@ internal partial class Module1
 		return (std.UshortAllocator*)holder;
 	}
 
-	internal unsafe static std.UshortAllocator* AsUshortAllocator(std.NativeRecord24_52* list)
+	internal unsafe static std.UshortAllocator* AsUshortAllocator(std.UshortList* list)
 	{
 		return (std.UshortAllocator*)list;
 	}
@@ -1240,7 +1240,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void DestroyUshortListRange(std.NativeRecord24_52* list, ushort* _First, ushort* _Last)
+	internal unsafe static void DestroyUshortListRange(std.UshortList* list, ushort* _First, ushort* _Last)
 	{
 	}
 
@@ -1249,12 +1249,12 @@ internal partial class Module1
 		return (std.UshortAllocator*)holder;
 	}
 
-	internal unsafe static std.UshortAllocator* ConvertUshortListToAllocator(std.NativeRecord24_52* list)
+	internal unsafe static std.UshortAllocator* ConvertUshortListToAllocator(std.UshortList* list)
 	{
 		return (std.UshortAllocator*)list;
 	}
 
-	internal unsafe static void ReleaseUshortList(std.NativeRecord24_52* list)
+	internal unsafe static void ReleaseUshortList(std.UshortList* list)
 	{
 		dmf(list);
 	}
@@ -1263,7 +1263,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void DestroyUintListRange(std.NativeRecord24_51* list, uint* _First, uint* _Last)
+	internal unsafe static void DestroyUintListRange(std.UintList* list, uint* _First, uint* _Last)
 	{
 	}
 
@@ -1272,12 +1272,12 @@ internal partial class Module1
 		return (std.UintAllocator*)holder;
 	}
 
-	internal unsafe static std.UintAllocator* AsUintAllocator(std.NativeRecord24_51* list)
+	internal unsafe static std.UintAllocator* AsUintAllocator(std.UintList* list)
 	{
 		return (std.UintAllocator*)list;
 	}
 
-	internal unsafe static void ReleaseUintList(std.NativeRecord24_51* list)
+	internal unsafe static void ReleaseUintList(std.UintList* list)
 	{
 		dmm(list);
 	}

@@ -80,7 +80,7 @@ internal partial class Module1
     // Containers that no job reaches.
     internal static unsafe void cyu(std.BufferHandle* buffer) { }
 
-    internal static unsafe void cyt(std.NativeRecord24_05* record) { }
+    internal static unsafe void cyt(std.TextureVector* vector) { }
 
     internal static unsafe void cyl(SharpZalvabexBase.ct.__l2.CallbackHandle* handle, sbyte* argument) { }
 

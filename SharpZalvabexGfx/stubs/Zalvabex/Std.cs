@@ -45,9 +45,6 @@ namespace std
     public struct MfBlock { }
     public struct MlBlock { }
     public struct MrBlock { }
-    public struct NativeRecord24_05 { }
-    public struct NativeRecord24_51 { }
-    public struct NativeRecord24_52 { }
     public struct NodeLink { }
     public struct PairBuilder { }
     public struct PairHandle { }
@@ -57,10 +54,13 @@ namespace std
     public struct RawBuffer { }
     public struct SizeTag { }
     public struct TaskBuilder { }
+    public struct TextureVector { }
     public struct UintAllocator { }
     public struct UintAllocatorHolder { }
+    public struct UintList { }
     public struct UshortAllocator { }
     public struct UshortAllocatorHolder { }
+    public struct UshortList { }
     public struct _Container_base0 { }
     public struct _Equal_allocators { }
     public struct _Exact_args_t { }
