@@ -15,10 +15,9 @@ namespace SharpZalvabexGfx
         {
             unsafe
             {
-                zalvabexGfx.Font* a = obj;
-                if (a != null)
+                if (obj != null)
                 {
-                    Module1.euw(a, pos, line);
+                    Module1.euw(obj, pos, line);
                 }
                 System.GC.KeepAlive(this);
             }

@@ -20,10 +20,9 @@ namespace SharpZalvabexGfx
 
         private unsafe void destroy()
         {
-            zalvabexGfx.Framebuffer* a = _obj;
-            if (a != null)
+            if (_obj != null)
             {
-                Module1.euc((zalvabexGfx.GfxObject*)a);
+                Module1.euc((zalvabexGfx.GfxObject*)_obj);
             }
             // Clearing _obj makes a repeated destroy a no-op.
             _obj = null;

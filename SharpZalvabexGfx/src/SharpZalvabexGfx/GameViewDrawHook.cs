@@ -23,9 +23,8 @@ public partial class GameViewDrawHook : IDisposable
 	/// </summary>
 	public static unsafe void call(void* obj, zalvabexGfx.GameViewDrawCommandBuffer* icb, zalvabexGfx.GameViewDrawHookPoint point)
 	{
-		IntPtr value = new IntPtr(obj);
-		GCHandle gCHandle = GCHandle.FromIntPtr(value);
-		GameViewDrawHook gameViewDrawHook = (GameViewDrawHook)gCHandle.Target;
+		GCHandle handle = GCHandle.FromIntPtr(new IntPtr(obj));
+		GameViewDrawHook gameViewDrawHook = (GameViewDrawHook)handle.Target;
 		// The wrapper lives only for this callback. If the override throws, the Dispose below is
 		// skipped.
 		InternalCommandBuffer internalCommandBuffer = new InternalCommandBuffer(icb);

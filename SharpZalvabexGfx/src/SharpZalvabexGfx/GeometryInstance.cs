@@ -52,10 +52,9 @@ namespace SharpZalvabexGfx
 
         public unsafe void boundaryInvalidate()
         {
-            zalvabexGfx.GeometryInstance* a = obj;
-            if (a != null)
+            if (obj != null)
             {
-                Module1.fpa(a);
+                Module1.fpa(obj);
             }
             GC.KeepAlive(this);
         }

@@ -17,8 +17,7 @@ namespace SharpZalvabexGfx
             get
             {
                 // A null _materialUniform yields IntPtr.Zero.
-                IntPtr result = new IntPtr(_materialUniform);
-                return result;
+                return new IntPtr(_materialUniform);
             }
         }
 

@@ -37,10 +37,9 @@ public partial class ModelData : IDisposable
 		if (own)
 		{
 			// obj is cleared even if it was already null, so a second call releases nothing twice.
-			zalvabexGfx.ModelData* ptr = obj;
-			if (ptr != null)
+			if (obj != null)
 			{
-				Module1.ffp((zalvabexGfx.GfxObject*)ptr);
+				Module1.ffp((zalvabexGfx.GfxObject*)obj);
 			}
 			obj = null;
 			Module1.evc();
@@ -113,8 +112,7 @@ public partial class ModelData : IDisposable
 		ModelDataWrap modelDataWrap = new ModelDataWrap();
 		// Passes the raw pointer, which may be null, to the wrapper without any transfer of
 		// ownership.
-		IntPtr model = new IntPtr(obj);
-		modelDataWrap.SetModel(model);
+		modelDataWrap.SetModel(new IntPtr(obj));
 		return modelDataWrap;
 	}
 

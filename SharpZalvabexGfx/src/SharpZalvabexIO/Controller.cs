@@ -8,7 +8,6 @@ public class Controller
 
 	public unsafe Controller()
 	{
-		obj = null;
 		// The pointer is fetched at construction; this class never releases it.
 		obj = Module1.fqn();
 		GC.KeepAlive(this);

@@ -85,10 +85,7 @@ namespace SharpZalvabexMath
         /// </summary>
         public SharpZalvabexMath.Vector3 getXYZ()
         {
-#pragma warning disable IDE0017 
-            SharpZalvabexMath.Vector3 v = new Vector3(x,y,z);
-#pragma warning restore IDE0017 
-            return  v;
+            return new Vector3(x, y, z);
         }
 
     }
