@@ -48,11 +48,11 @@ namespace SharpZalvabexBase
         {
             if (disposing)
             {
-                this.ftf();
+                this.destroy();
             }
         }
 
-        private unsafe void ftf()
+        private unsafe void destroy()
         {
             if (this.native != null)
             {

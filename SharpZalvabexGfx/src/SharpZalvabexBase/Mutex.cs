@@ -17,16 +17,16 @@ namespace SharpZalvabexBase
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // ghp runs on both paths, so cleanup does not depend on disposing.
+            // destroy runs on both paths, so cleanup does not depend on disposing.
             if (disposing)
             {
-                ghp();
+                destroy();
                 return;
             }
-            ghp();
+            destroy();
         }
 
-        private unsafe void ghp()
+        private unsafe void destroy()
         {
             if (obj != null)
             {

@@ -17,14 +17,14 @@ public partial class CameraGizmo : IDisposable
 		if (disposing)
 		{
 			// Release happens only when disposing is true.
-			fuc();
+			destroy();
 		}
 	}
 
 	/// <summary>
 	/// Destroys and frees the owned gizmo once; obj is cleared afterwards.
 	/// </summary>
-	private unsafe void fuc()
+	private unsafe void destroy()
 	{
 		if (obj != null)
 		{

@@ -349,13 +349,13 @@ namespace SharpZalvabexGfx
         }
 
         /// <summary>
-        /// Native release through ftp happens only on an explicit Dispose, when disposing is true.
+        /// The native view is released through destroy only on an explicit Dispose.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
-                ftp();
+                destroy();
             }
         }
 
@@ -363,7 +363,7 @@ namespace SharpZalvabexGfx
         /// Releases the native view's reference when owning, then frees the slot; the handle is
         /// left empty, so a second call does nothing.
         /// </summary>
-        private unsafe void ftp()
+        private unsafe void destroy()
         {
             if (obj.m_ptr != null)
             {

@@ -37,11 +37,11 @@ public partial class GameViewDrawHook : IDisposable
 	{
 		if (disposing)
 		{
-			fub();
+			destroy();
 		}
 	}
 
-	private unsafe void fub()
+	private unsafe void destroy()
 	{
 		if (native != null)
 		{

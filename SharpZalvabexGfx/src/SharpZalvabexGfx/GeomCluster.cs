@@ -7,20 +7,20 @@ namespace SharpZalvabexGfx
     public partial class GeomCluster : IDisposable
     {
         /// <summary>
-        /// ftq runs only on an explicit Dispose; mesh and submesIndex are left untouched here.
+        /// destroy runs only on an explicit Dispose; mesh and submesIndex are left untouched here.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
-                ftq();
+                destroy();
             }
         }
 
         /// <summary>
         /// The cluster does not own mesh, so there is nothing to release.
         /// </summary>
-        private void ftq()
+        private void destroy()
         {
         }
 

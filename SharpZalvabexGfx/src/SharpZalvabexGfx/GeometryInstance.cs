@@ -63,11 +63,11 @@ namespace SharpZalvabexGfx
         {
             if (disposing)
             {
-                ftr();
+                destroy();
             }
         }
 
-        private unsafe void ftr()
+        private unsafe void destroy()
         {
             if (ownptr && obj != null)
             {

@@ -6,17 +6,17 @@ namespace SharpZalvabexGfx
     public partial class Grid : Primitive, IDisposable
     {
         /// <summary>
-        /// fts runs only when disposing is true, that is, from Dispose().
+        /// destroy runs only when disposing is true, that is, from Dispose().
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
-                fts();
+                destroy();
             }
         }
 
-        private void fts() => releasePrimitive();
+        private void destroy() => releasePrimitive();
 
         public void Dispose()
         {

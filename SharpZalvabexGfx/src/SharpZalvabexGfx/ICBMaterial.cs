@@ -25,10 +25,10 @@ namespace SharpZalvabexGfx
         {
             // Native cleanup runs only when disposing is true.
             if (disposing)
-                gcq();
+                destroy();
         }
 
-        private unsafe void gcq()
+        private unsafe void destroy()
         {
             if (_materialUniform != null)
             {

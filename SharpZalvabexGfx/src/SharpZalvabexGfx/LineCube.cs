@@ -7,17 +7,17 @@ namespace SharpZalvabexGfx
     public partial class LineCube : Primitive, IDisposable
     {
         /// <summary>
-        /// ftt runs only when disposing is true, that is, from Dispose().
+        /// destroy runs only when disposing is true, that is, from Dispose().
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
-                ftt();
+                destroy();
             }
         }
 
-        private void ftt() => releasePrimitive();
+        private void destroy() => releasePrimitive();
 
         public void Dispose()
         {

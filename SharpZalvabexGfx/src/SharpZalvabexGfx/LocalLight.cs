@@ -6,17 +6,17 @@ namespace SharpZalvabexGfx
     public partial class LocalLight : IDisposable
     {
         /// <summary>
-        /// ftu runs only when disposing is true, that is, from Dispose().
+        /// destroy runs only when disposing is true, that is, from Dispose().
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {
-                ftu();
+                destroy();
             }
         }
 
-        private unsafe void ftu()
+        private unsafe void destroy()
         {
             if (obj != null)
             {

@@ -585,11 +585,11 @@ public partial class Material : IDisposable
 	{
 		if (disposing)
 		{
-			ftv();
+			destroy();
 		}
 	}
 
-	private unsafe void ftv()
+	private unsafe void destroy()
 	{
 		if (obj != null)
 		{

@@ -51,14 +51,14 @@ public partial class MaterialInstance : IDisposable
 	{
 		if (disposing)
 		{
-			ftw();
+			destroy();
 		}
 	}
 
 	/// <summary>
 	/// Frees the instance this wrapper built; one it does not own is only let go.
 	/// </summary>
-	private unsafe void ftw()
+	private unsafe void destroy()
 	{
 		if (ownptr && obj != null)
 		{

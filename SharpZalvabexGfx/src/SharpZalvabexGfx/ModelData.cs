@@ -149,14 +149,14 @@ public partial class ModelData : IDisposable
 	{
 		if (disposing)
 		{
-			ftx();
+			destroy();
 		}
 	}
 
 	/// <summary>
 	/// Like ReleaseForToolWithSync without the sync: only an owned model is let go.
 	/// </summary>
-	private unsafe void ftx()
+	private unsafe void destroy()
 	{
 		if (own)
 		{

@@ -51,7 +51,7 @@ public partial class ModelInstance : IDisposable
 		GC.KeepAlive(this);
 	}
 
-	private unsafe void fty()
+	private unsafe void destroy()
 	{
 		if (NativeInstance != null)
 		{
@@ -65,7 +65,7 @@ public partial class ModelInstance : IDisposable
 	{
 		if (disposing)
 		{
-			fty();
+			destroy();
 		}
 	}
 

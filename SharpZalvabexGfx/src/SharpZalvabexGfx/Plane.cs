@@ -13,11 +13,11 @@ public partial class Plane : Primitive, IDisposable
 	{
 		if (disposing)
 		{
-			fua();
+			destroy();
 		}
 	}
 
-	private void fua() => releasePrimitive();
+	private void destroy() => releasePrimitive();
 
 	public void Dispose()
 	{

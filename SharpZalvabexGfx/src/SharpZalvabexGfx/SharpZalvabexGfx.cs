@@ -31,12 +31,12 @@ namespace SharpZalvabexGfx
             System.GC.KeepAlive(this);
         }
 
-        private void fti() => this.releasePrimitive();
+        private void destroy() => this.releasePrimitive();
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
-                this.fti();
+                this.destroy();
         }
 
         public void Dispose()
@@ -120,10 +120,10 @@ namespace SharpZalvabexGfx
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
-                this.ftj();
+                this.destroy();
         }
 
-        private void ftj() => this.releasePrimitive();
+        private void destroy() => this.releasePrimitive();
 
         public void Dispose()
         {
@@ -137,10 +137,10 @@ namespace SharpZalvabexGfx
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
-                this.ftk();
+                this.destroy();
         }
 
-        private void ftk() => this.releasePrimitive();
+        private void destroy() => this.releasePrimitive();
 
         public void Dispose()
         {
@@ -162,13 +162,13 @@ namespace SharpZalvabexGfx
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
-                this.ftm();
+                this.destroy();
         }
 
         /// <summary>
         /// The emote holds no native object, so there is nothing to release.
         /// </summary>
-        private void ftm()
+        private void destroy()
         {
         }
 

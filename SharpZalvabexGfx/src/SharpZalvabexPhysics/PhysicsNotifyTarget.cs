@@ -46,11 +46,11 @@ namespace SharpZalvabexPhysics
         {
             if (disposing)
             {
-                fud();
+                destroy();
             }
         }
 
-        private unsafe void fud()
+        private unsafe void destroy()
         {
             if (nativetgt != null)
             {
