@@ -1,7 +1,7 @@
 // Stand-in for the native Zalvabex engine's functions (the engine is not here and is not rebuilt).
 // Each native keeps what it is handed in the native structs of NativeTypes.cs or, for engine-wide
 // settings, in the statics below; it draws, plays and simulates nothing. Allocation and freeing
-// are real (NativeMemory). The C++ container natives that no wrapper job reaches stay plain.
+// are real (NativeMemory). The C++ container natives that no wrapper reaches stay plain.
 using System;
 using System.Runtime.InteropServices;
 
@@ -77,7 +77,7 @@ internal partial class Module1
 
     internal static void ddn() => throw new ArgumentOutOfRangeException(null, "string too long");
 
-    // Containers that no job reaches.
+    // Containers that no wrapper reaches.
     internal static unsafe void cyu(std.BufferHandle* buffer) { }
 
     internal static unsafe void cyt(std.TextureVector* vector) { }
